@@ -20,6 +20,13 @@ namespace Telbetra.Version6
         //------------------------------------------------------------
         //------------- Public methods -------------------------------
         //------------------------------------------------------------
+        public static CVersion6ToWideCharConverter* create()
+        {
+            CVersion6ToWideCharConverter* converter = (CVersion6ToWideCharConverter*)NativeMemory.Alloc((nuint)sizeof(CVersion6ToWideCharConverter));
+            converter->codePage = 1252;
+            return converter;
+        }
+
         // As C++'s delete, a null pointer does nothing.
         public static void delete(CVersion6ToWideCharConverter* converter)
         {

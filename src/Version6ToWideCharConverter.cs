@@ -17,6 +17,7 @@ namespace Telbetra.Version6
         public unsafe Version6ToWideCharConverter()
         {
             nativeConverter = null;
+            nativeConverter = NativeModule.create();
         }
 
 
