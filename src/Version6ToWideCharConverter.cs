@@ -49,19 +49,15 @@ namespace Telbetra.Version6
         [return:MarshalAs(UnmanagedType.U1)]
         public unsafe bool Convert(byte[] source, ref string converted)
         {
-            CVersion6ToWideCharConverter* convPtr = nativeConverter;
             // With no native converter present, conversion reports failure and leaves converted
             // unchanged.
-            if(convPtr == null)
+            if(nativeConverter == null)
             {
                 return false;
             }
 
-            // The native result is folded into a managed bool, marshalled back as a single byte
-            // per the return attribute.
-            return (NativeModule.ConvertToWideChar(convPtr, source, ref converted))
-                ? true
-                : false;               
+            // The result is marshalled back as a single byte per the return attribute.
+            return NativeModule.ConvertToWideChar(nativeConverter, source, ref converted);
         }
 
 
