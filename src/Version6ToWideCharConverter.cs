@@ -16,7 +16,6 @@ namespace Telbetra.Version6
         //------------------------------------------------------------        
         public unsafe Version6ToWideCharConverter()
         {
-            nativeConverter = null;
             nativeConverter = NativeModule.create();
         }
 
